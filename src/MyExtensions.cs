@@ -148,8 +148,8 @@ public static class MyExtensions
 				break;
 
 			case 21:
-				string gif4 = Path.Combine(Path.GetDirectoryName(Util.CurrentQueryPath), "dot_all_the_things.jpg");
-				Util.RawHtml(new XElement("img", new XAttribute("src", gif4), new XAttribute("height", "300"))).Dump();
+				string jpg4 = Path.Combine(Path.GetDirectoryName(Util.CurrentQueryPath), "dot_all_the_things.jpg");
+				Util.RawHtml(new XElement("img", new XAttribute("src", jpg4), new XAttribute("height", "300"))).Dump();
 				break;
 
 			case 22:
