@@ -11,17 +11,17 @@ public static class MyExtensions
 	{
 		// Each switch is quoted together with its value, so spaces in a pattern or input (as in
 		// "a1B G" or "dog house") stay inside one argument.
-		string query = string.Format("\"/pattern={0}\" \"/input={1}\"", EscapeArgument(pattern), EscapeArgument(input));
+		string arguments = string.Format("\"/pattern={0}\" \"/input={1}\"", EscapeArgument(pattern), EscapeArgument(input));
 		if (isPresentation)
 		{
 			// The presentation switch goes in front of the pattern and input switches, not after
 			// them.
-			query = "\"/presentation\" " + query;
+			arguments = "\"/presentation\" " + arguments;
 		}
 		var exe = @"C:\Users\PresenterUser\Documents\Code\Git\RegExpose\RegExpose.UI\bin\Debug\RegExpose.UI.exe";
 		// This launches the visualizer with the built argument string. The path is fixed, so the
 		// exe must exist there on the machine running the slides.
-		Util.Cmd(exe, query);
+		Util.Cmd(exe, arguments);
 	}
 
 	private static string EscapeArgument(string value)
